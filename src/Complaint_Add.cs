@@ -110,8 +110,8 @@ namespace DentistApplication
                             comdi.Parameters.AddWithValue("@C_date", dateTimePicker1.Value.ToString("yyyy-MM-dd"));
                             comdi.Parameters.AddWithValue("@Chief", txtComplaint.Text);
                             comdi.Parameters.AddWithValue("@Fees", txtFees.Text);
-                            comdi.Parameters.AddWithValue("@P_id", Convert.ToInt32(Settings.Default.pid));
-                            comdi.Parameters.AddWithValue("@DoctorId", Convert.ToInt32(Settings.Default.selectedDoctorId));
+                            comdi.Parameters.AddWithValue("@P_id", Convert.ToInt32(Properties.Settings.Default.pid));
+                            comdi.Parameters.AddWithValue("@DoctorId", Convert.ToInt32(Properties.Settings.Default.selectedDoctorId));
                             comdi.ExecuteNonQuery();
                         }
                         else
@@ -309,7 +309,7 @@ namespace DentistApplication
         /// </summary>
         private void addComplaint_FormClosing(object sender, FormClosingEventArgs e)
         {
-            Settings.Default.isAddComplaintVisit = true;
+            Properties.Settings.Default.isAddComplaintVisit = true;
         }
 
         /// <summary>

@@ -66,6 +66,7 @@ namespace DentistApplication
             this.panel1.Name = "panel1";
             this.panel1.Size = new System.Drawing.Size(1116, 76);
             this.panel1.TabIndex = 15;
+            this.panel1.Resize += new System.EventHandler(this.panel1_Resize);
             // 
             // btnDoctors
             // 

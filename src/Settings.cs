@@ -4,7 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using Melvalix.Core;
+using Inteliska.Core;
 
 namespace DentistApplication
 {

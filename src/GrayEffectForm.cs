@@ -1,0 +1,20 @@
+using System.Windows.Forms;
+
+namespace DentistApplication
+{
+    /// <summary>
+    /// The dimming overlay shown under a dialog; the dialogs' close buttons hide it by its Name.
+    /// </summary>
+    public class GrayEffectForm : Form
+    {
+        public GrayEffectForm()
+        {
+            Name = "GrayEffectForm";
+            FormBorderStyle = FormBorderStyle.None;
+            BackColor = System.Drawing.Color.Black;
+            ShowInTaskbar = false;
+            StartPosition = FormStartPosition.Manual;
+            Bounds = Screen.PrimaryScreen.Bounds;
+        }
+    }
+}
