@@ -12,7 +12,8 @@ static class Server
 
     static void Main(string[] args)
     {
-        if (args.Length != 2 || !int.TryParse(args[0], out int port))
+        int port = 0;
+        if (args.Length != 2 || !int.TryParse(args[0], out port))
         {
             Console.Error.WriteLine("usage: SqlServer <port> <datafolder>");
             Environment.Exit(2);
@@ -43,7 +44,7 @@ static class Server
         var con = new SqliteConnection("Data Source=" + file + ";Pooling=False");
         con.Open();
         raw.sqlite3_busy_timeout(con.Handle, 30000);
-        // the core's database creation and restore: SELECT DB_ID(N'DentistDB')
+        // Prerequisites' database check: SELECT DB_ID(@name)
         con.CreateFunction("DB_ID", (string name) => { int i = Array.FindIndex(Databases(), n => string.Equals(n, name, StringComparison.OrdinalIgnoreCase)); return i < 0 ? (long?)null : i + 1; });
         return con;
     }
