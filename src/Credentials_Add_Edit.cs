@@ -164,7 +164,7 @@ namespace DentistApplication
             this.pnlHeader.Controls.Add(this.lblFormName);
             this.pnlHeader.Controls.Add(this.btnClose);
             this.pnlHeaderLine = new Panel { BackColor = Theme.Border, Dock = DockStyle.Top, Name = "pnlHeaderLine", Size = new Size(900, 1) };
-            this.dgvUsers = new DataGridView { AllowUserToAddRows = false, AllowUserToDeleteRows = false, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill, BackgroundColor = Color.White, BorderStyle = BorderStyle.FixedSingle, Location = new Point(24, 72), MultiSelect = false, Name = "dgvUsers", ReadOnly = true, RowHeadersVisible = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, Size = new Size(580, 380) };
+            this.dgvUsers = new DataGridView { AllowUserToAddRows = false, AllowUserToDeleteRows = false, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill, BackgroundColor = Color.White, BorderStyle = BorderStyle.FixedSingle, Location = new Point(24, 72), MultiSelect = false, Name = "dgvUsers", ReadOnly = true, RowHeadersVisible = false, ScrollBars = ScrollBars.Vertical, SelectionMode = DataGridViewSelectionMode.FullRowSelect, Size = new Size(580, 380) };
             this.dgvUsers.SelectionChanged += new EventHandler(this.dgvUsers_SelectionChanged);
             this.txtUsername = new TextBox { BorderStyle = BorderStyle.FixedSingle, Font = field, Location = new Point(628, 92), Name = "txtUsername", Size = new Size(250, 27), TabIndex = 0 };
             this.txtPassword = new TextBox { BorderStyle = BorderStyle.FixedSingle, Font = field, Location = new Point(628, 152), Name = "txtPassword", Size = new Size(250, 27), TabIndex = 1, UseSystemPasswordChar = true };

@@ -73,6 +73,7 @@ namespace DentistApplication
                 Process.Start(new ProcessStartInfo("/bin/sh", "-c \"while kill -0 " + pid + " 2>/dev/null; do sleep 0.2; done; exec mono '" + exe + "'\"") { UseShellExecute = false });
             else
                 Process.Start(new ProcessStartInfo("cmd.exe", "/c ping -n 4 127.0.0.1 >nul & start \"\" \"" + exe + "\"") { UseShellExecute = false, CreateNoWindow = true });
+            Application.Exit();
             Environment.Exit(0);
         }
 

@@ -81,9 +81,6 @@ namespace DentistApplication
             DataTable user = Query("SELECT OPDScreen, SettingsScreen FROM Users WHERE Username=@Username", "@Username", UserAccess.Username ?? "");
             btnOPD.Enabled = Allowed(user, "OPDScreen");
             btnSettings.Enabled = Allowed(user, "SettingsScreen");
-            cmbDoctor.DisplayMember = "DoctorName";
-            cmbDoctor.ValueMember = "DoctorId";
-            cmbDoctor.DataSource = Query("SELECT DoctorId, DoctorName FROM Doctors ORDER BY DoctorId");
             if (btnOPD.Enabled) ShowOPD();
             else if (btnSettings.Enabled) ShowSettings();
         }
@@ -105,6 +102,11 @@ namespace DentistApplication
             pnlComplaints.Visible = fullAccess;
             pnlVisits.Top = fullAccess ? pnlComplaints.Bottom + 8 : pnlComplaints.Top;
             pnlOPD.Visible = true;
+            // Doctors may have changed in Settings; the doctor chosen before stays chosen.
+            int doctor = Id(Properties.Settings.Default.selectedDoctorId);
+            cmbDoctor.DataSource = Query("SELECT DoctorId, DoctorName FROM Doctors ORDER BY DoctorId");
+            foreach (DataRowView r in cmbDoctor.Items)
+                if (Convert.ToInt32(r["DoctorId"]) == doctor) cmbDoctor.SelectedItem = r;
             LoadPatients();
         }
 
@@ -380,6 +382,8 @@ namespace DentistApplication
             //
             // cmbDoctor, patients
             //
+            this.cmbDoctor.DisplayMember = "DoctorName";
+            this.cmbDoctor.ValueMember = "DoctorId";
             this.cmbDoctor.DropDownStyle = ComboBoxStyle.DropDownList;
             this.cmbDoctor.Font = Theme.GetFont(10F, FontStyle.Regular);
             this.cmbDoctor.Location = new Point(24, 36);
