@@ -93,6 +93,9 @@ namespace DentistApplication.Tests
                     Ui.Find<CheckBox>(f, "cbReports").Checked = false;
                     Ui.Find<CheckBox>(f, "cbSettings").Checked = false;
                     Ui.Click(f, "btnAdd");
+                    // The reload selects the first user; the same name again is turned away.
+                    Ui.Find<TextBox>(f, "txtUsername").Text = "reception";
+                    Ui.Find<TextBox>(f, "txtPassword").Text = "other";
                     Ui.Click(f, "btnAdd");
                     Assert.Contains(w.Texts, t => t.Contains("This username already exists"));
                 }
