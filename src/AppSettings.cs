@@ -93,11 +93,6 @@ namespace DentistApplication
             cmd.ExecuteNonQuery();
         }
 
-        private static Label Caption(string text, int x, int y)
-        {
-            return new Label { AutoSize = true, Font = Theme.GetFont(8.5F, FontStyle.Bold), ForeColor = Theme.TextMuted, Location = new Point(x, y), Text = text };
-        }
-
         private void InitializeComponent()
         {
             Font field = Theme.GetFont(10.5F, FontStyle.Regular);
@@ -116,7 +111,7 @@ namespace DentistApplication
             this.btnSave.FlatAppearance.BorderSize = 0;
             this.btnSave.Click += new EventHandler(this.btnSave_Click);
             this.Controls.AddRange(new Control[] { this.btnSave, this.txtBillSeries, this.rbBasic, this.rbFullAccess,
-                Caption("APP MODE", 24, 72), Caption("RECEIPT SERIES", 24, 164), this.pnlHeaderLine, this.pnlHeader });
+                Theme.Caption("APP MODE", 24, 72), Theme.Caption("RECEIPT SERIES", 24, 164), this.pnlHeaderLine, this.pnlHeader });
             this.BackColor = Color.White;
             this.ClientSize = new Size(460, 294);
             this.FormBorderStyle = FormBorderStyle.None;

@@ -141,18 +141,6 @@ namespace DentistApplication
             }
         }
 
-        private static Label Caption(string text, int x, int y)
-        {
-            return new Label { AutoSize = true, Font = Theme.GetFont(8.5F, FontStyle.Bold), ForeColor = Theme.TextMuted, Location = new Point(x, y), Text = text };
-        }
-
-        private static Button ActionButton(string name, string text, int x, int y)
-        {
-            Button b = new Button { BackColor = Theme.Primary, Cursor = Cursors.Hand, FlatStyle = FlatStyle.Flat, Font = Theme.GetFont(10F, FontStyle.Bold), ForeColor = Color.White, Location = new Point(x, y), Name = name, Size = new Size(120, 40), Text = text, UseVisualStyleBackColor = false };
-            b.FlatAppearance.BorderSize = 0;
-            return b;
-        }
-
         private void InitializeComponent()
         {
             Font field = Theme.GetFont(10.5F, FontStyle.Regular);
@@ -172,13 +160,13 @@ namespace DentistApplication
             this.cbScreens = new CheckBox[screenNames.Length];
             for (int i = 0; i < screenNames.Length; i++)
                 this.cbScreens[i] = new CheckBox { AutoSize = true, Checked = true, Cursor = Cursors.Hand, Font = Theme.GetFont(9.5F, FontStyle.Regular), Location = new Point(628, 232 + 26 * i), Name = "cb" + screenNames[i], TabIndex = 2 + i, Text = screenNames[i] };
-            this.btnAdd = ActionButton("btnAdd", "Add", 628, 412);
+            this.btnAdd = Theme.ActionButton("btnAdd", "Add", 628, 412);
             this.btnAdd.Click += new EventHandler(this.btnAdd_Click);
-            this.btnUpdate = ActionButton("btnUpdate", "Update", 758, 412);
+            this.btnUpdate = Theme.ActionButton("btnUpdate", "Update", 758, 412);
             this.btnUpdate.Click += new EventHandler(this.btnUpdate_Click);
             this.Controls.AddRange(this.cbScreens);
             this.Controls.AddRange(new Control[] { this.btnUpdate, this.btnAdd, this.txtPassword, this.txtUsername, this.dgvUsers,
-                Caption("USERNAME *", 628, 72), Caption("PASSWORD (empty keeps it on update)", 628, 132), Caption("SCREENS", 628, 208), this.pnlHeaderLine, this.pnlHeader });
+                Theme.Caption("USERNAME *", 628, 72), Theme.Caption("PASSWORD (empty keeps it on update)", 628, 132), Theme.Caption("SCREENS", 628, 208), this.pnlHeaderLine, this.pnlHeader });
             this.BackColor = Color.White;
             this.ClientSize = new Size(900, 474);
             this.FormBorderStyle = FormBorderStyle.None;

@@ -107,18 +107,6 @@ namespace DentistApplication
             }
         }
 
-        private static Label Caption(string text, int x, int y)
-        {
-            return new Label { AutoSize = true, Font = Theme.GetFont(8.5F, FontStyle.Bold), ForeColor = Theme.TextMuted, Location = new Point(x, y), Text = text };
-        }
-
-        private static Button ActionButton(string name, string text, int x, int y)
-        {
-            Button b = new Button { BackColor = Theme.Primary, Cursor = Cursors.Hand, FlatStyle = FlatStyle.Flat, Font = Theme.GetFont(10F, FontStyle.Bold), ForeColor = Color.White, Location = new Point(x, y), Name = name, Size = new Size(120, 40), Text = text, UseVisualStyleBackColor = false };
-            b.FlatAppearance.BorderSize = 0;
-            return b;
-        }
-
         private void InitializeComponent()
         {
             Font field = Theme.GetFont(10.5F, FontStyle.Regular);
@@ -135,12 +123,12 @@ namespace DentistApplication
             this.txtName = new TextBox { BorderStyle = BorderStyle.FixedSingle, Font = field, Location = new Point(488, 92), Name = "txtName", Size = new Size(250, 27), TabIndex = 0 };
             this.txtQualification = new TextBox { BorderStyle = BorderStyle.FixedSingle, Font = field, Location = new Point(488, 152), Name = "txtQualification", Size = new Size(250, 27), TabIndex = 1 };
             this.txtContact = new TextBox { BorderStyle = BorderStyle.FixedSingle, Font = field, Location = new Point(488, 212), Name = "txtContact", Size = new Size(250, 27), TabIndex = 2 };
-            this.btnAdd = ActionButton("btnAdd", "Add", 488, 362);
+            this.btnAdd = Theme.ActionButton("btnAdd", "Add", 488, 362);
             this.btnAdd.Click += new EventHandler(this.btnAdd_Click);
-            this.btnUpdate = ActionButton("btnUpdate", "Update", 618, 362);
+            this.btnUpdate = Theme.ActionButton("btnUpdate", "Update", 618, 362);
             this.btnUpdate.Click += new EventHandler(this.btnUpdate_Click);
             this.Controls.AddRange(new Control[] { this.btnUpdate, this.btnAdd, this.txtContact, this.txtQualification, this.txtName, this.dgvDoctors,
-                Caption("DOCTOR NAME *", 488, 72), Caption("QUALIFICATION", 488, 132), Caption("CONTACT NO", 488, 192), this.pnlHeaderLine, this.pnlHeader });
+                Theme.Caption("DOCTOR NAME *", 488, 72), Theme.Caption("QUALIFICATION", 488, 132), Theme.Caption("CONTACT NO", 488, 192), this.pnlHeaderLine, this.pnlHeader });
             this.BackColor = Color.White;
             this.ClientSize = new Size(760, 424);
             this.FormBorderStyle = FormBorderStyle.None;

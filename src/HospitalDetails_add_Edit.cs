@@ -133,11 +133,6 @@ namespace DentistApplication
             }
         }
 
-        private static Label Caption(string text, int x, int y)
-        {
-            return new Label { AutoSize = true, Font = Theme.GetFont(8.5F, FontStyle.Bold), ForeColor = Theme.TextMuted, Location = new Point(x, y), Text = text };
-        }
-
         private void InitializeComponent()
         {
             Font field = Theme.GetFont(10.5F, FontStyle.Regular);
@@ -160,7 +155,7 @@ namespace DentistApplication
             this.btnSave.FlatAppearance.BorderSize = 0;
             this.btnSave.Click += new EventHandler(this.btnSave_Click);
             this.Controls.AddRange(new Control[] { this.btnSave, this.btnBrowse, this.picLogo, this.txtContact, this.txtAddress, this.txtName,
-                Caption("CLINIC NAME *", 24, 70), Caption("ADDRESS", 24, 130), Caption("CONTACT NO", 24, 234), Caption("LOGO", 410, 70), this.pnlHeaderLine, this.pnlHeader });
+                Theme.Caption("CLINIC NAME *", 24, 70), Theme.Caption("ADDRESS", 24, 130), Theme.Caption("CONTACT NO", 24, 234), Theme.Caption("LOGO", 410, 70), this.pnlHeaderLine, this.pnlHeader });
             this.BackColor = Color.White;
             this.ClientSize = new Size(620, 370);
             this.FormBorderStyle = FormBorderStyle.None;
