@@ -152,6 +152,7 @@ namespace DentistApplication
         {
             AboutUs ss = new AboutUs();
             ss.ShowDialog();
+            ss.Dispose();
 
 
         }
@@ -276,12 +277,14 @@ namespace DentistApplication
         {
             Storage ss = new Storage();
             ss.ShowDialog();
+            ss.Dispose();
         }
 
         private void btnDBsettings_Click(object sender, EventArgs e)
         {
             DbSettings ss = new DbSettings();
             ss.ShowDialog();
+            ss.Dispose();
         }
 
         private void btnHospital_Click(object sender, EventArgs e)
@@ -303,6 +306,7 @@ namespace DentistApplication
             }
             HospitalDetails_add_Edit ss = new HospitalDetails_add_Edit();
             ss.ShowDialog();
+            ss.Dispose();
         }
 
         private void btnCredentials_Click(object sender, EventArgs e)
@@ -322,6 +326,7 @@ namespace DentistApplication
             }
             Credentials_Add_Edit ss = new Credentials_Add_Edit();
             ss.ShowDialog();
+            ss.Dispose();
         }
 
         private void btnFormat_Click(object sender, EventArgs e)
@@ -344,12 +349,14 @@ namespace DentistApplication
 
             FormatData ss = new FormatData();
             ss.ShowDialog();
+            ss.Dispose();
         }
 
         private void btnAppSettings_Click(object sender, EventArgs e)
         {
             AppSettings ss = new AppSettings();
             ss.ShowDialog();
+            ss.Dispose();
         }
 
         private void btnDoctors_Click(object sender, EventArgs e)
@@ -368,6 +375,7 @@ namespace DentistApplication
             }
             DoctorDetails_Add_Edit ss = new DoctorDetails_Add_Edit();
             ss.ShowDialog();
+            ss.Dispose();
         }
     }
 }

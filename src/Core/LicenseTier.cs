@@ -5,23 +5,14 @@ using System.IO;
 namespace Inteliska.Core
 {
     /// <summary>
-    /// The plan of the installed licence (Starter &lt; Standard &lt; Pro) and the 30-day trial that
-    /// runs while no licence is installed.
+    /// The plan (Starter &lt; Standard &lt; Pro) and the 30-day trial. The maker's licence check can't
+    /// be had here, so no licence is accepted: the plan is Starter and the trial governs.
     /// </summary>
     public static class LicenseTier
     {
         private static readonly string[] Plans = { "Starter", "Standard", "Pro" };
         private const int TrialDays = 30;
         private const string DayFormat = "yyyy-MM-dd";
-
-        /// <summary>The plan the licence file names, or null when no licence naming a plan is installed.</summary>
-        private static string InstalledPlan()
-        {
-            string file = CoreConfig.MachineFile(CoreConfig.Settings.LicenseFileName);
-            if (!File.Exists(file)) return null;
-            int i = IndexOf(File.ReadAllText(file).Trim());
-            return i < 0 ? null : Plans[i];
-        }
 
         private static int IndexOf(string plan)
         {
@@ -30,7 +21,7 @@ namespace Inteliska.Core
 
         public static string CurrentPlan
         {
-            get { return InstalledPlan() ?? Plans[0]; }
+            get { return Plans[0]; }
         }
 
         public static bool IsAtLeast(string plan)
@@ -40,13 +31,11 @@ namespace Inteliska.Core
         }
 
         /// <summary>
-        /// True with a licence. Without one, the trial's first day (kept by the core in its own file,
-        /// written on the first run) gives the days left, which are reported to the product; the
-        /// program may run while any day is left. An unreadable trial file counts as an ended trial.
+        /// The trial's first day (kept by the core in its own file, written on the first run) gives
+        /// the days left, which are reported to the product; the program may run while any day is left. An unreadable trial file counts as an ended trial.
         /// </summary>
         public static bool MayRun()
         {
-            if (InstalledPlan() != null) return true;
             string file = CoreConfig.MachineFile(CoreConfig.Settings.FolderPrefix + "trial.dat");
             int daysLeft = 0;
             DateTime first;

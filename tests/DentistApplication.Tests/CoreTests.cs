@@ -129,5 +129,29 @@ namespace DentistApplication.Tests
             Assert.False(LicenseTier.IsAtLeast("Standard"));
             Assert.False(LicenseTier.IsAtLeast("Pro"));
         }
+
+        [Fact]
+        public void TheTrialRunsThirtyDaysFromItsFirstDay()
+        {
+            if (CoreConfig.Settings == null) TestDb.Fresh(false);
+            string file = Path.Combine(MachineFolder, CoreConfig.Settings.FolderPrefix + "trial.dat");
+            string kept = File.Exists(file) ? File.ReadAllText(file) : null;
+            try
+            {
+                Directory.CreateDirectory(MachineFolder);
+                File.WriteAllText(file, DateTime.Today.AddDays(-31).ToString("yyyy-MM-dd"));
+                Assert.False(LicenseTier.MayRun());
+                Assert.Equal(0, Properties.Settings.Default.TrialDaysRemaining);
+                File.WriteAllText(file, DateTime.Today.ToString("yyyy-MM-dd"));
+                Assert.True(LicenseTier.MayRun());
+                Assert.Equal(30, Properties.Settings.Default.TrialDaysRemaining);
+                File.WriteAllText(file, "not a day");
+                Assert.False(LicenseTier.MayRun());
+            }
+            finally
+            {
+                if (kept == null) File.Delete(file); else File.WriteAllText(file, kept);
+            }
+        }
     }
 }

@@ -39,17 +39,23 @@ namespace DentistApplication.Tests
         public void StorageLocationHandsTheChosenFolderToTheProgram()
         {
             TestDb.Fresh(false);
+            UserAccess.Username = "admin";
             string storage = Properties.Settings.Default.StorageLocation;
             try
             {
-                using (Storage f = new Storage())
-                using (new ModalWatcher())
-                {
-                    f.Show();
-                    Ui.Find<TextBox>(f, "txtLocation").Text = "/srv/clinic";
-                    Ui.Click(f, "btnSave");
-                }
+                Storage shown = null;
+                using (Settings s = new Settings())
+                    Opd.Open<Storage>(s, "btnStorage", f =>
+                    {
+                        shown = f;
+                        Ui.Find<TextBox>(f, "txtLocation").Text = "/srv/clinic";
+                        using (new ModalWatcher())
+                            Ui.Click(f, "btnSave");
+                    });
                 Assert.Equal("/srv/clinic", Properties.Settings.Default.StorageLocation);
+                // Under Mono a dialog that showed a message box and is left undisposed ends the
+                // program at a later garbage collection.
+                Assert.True(shown.IsDisposed);
             }
             finally
             {
