@@ -12,4 +12,8 @@ if ! (exec 3<>/dev/tcp/127.0.0.1/14330) 2>/dev/null; then
     for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/14330) 2>/dev/null && break; sleep 0.2; done
 fi
 cd src/bin/Debug/net48
-exec mono DentistApplication.exe
+# Runs through a copy of Mono named after the program, so that Program.Main's one-copy check,
+# which looks for processes of the program's name, sees a copy that already runs.
+mono=$(readlink -f "$(command -v mono)")
+[ -x DentistApplication ] || ln -f "$mono" DentistApplication 2>/dev/null || cp "$mono" DentistApplication
+exec ./DentistApplication DentistApplication.exe

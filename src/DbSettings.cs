@@ -63,14 +63,15 @@ namespace DentistApplication
 
         /// <summary>
         /// Starts a new copy once this process has ended (so it passes Program.Main's one-copy
-        /// check), then ends this one.
+        /// check), then ends this one. Under Mono it starts, as start.sh does, through the copy of
+        /// Mono named after the program beside the exe.
         /// </summary>
         public static void RestartApplication()
         {
             string exe = Assembly.GetEntryAssembly().Location;
             int pid = Process.GetCurrentProcess().Id;
             if (Type.GetType("Mono.Runtime") != null)
-                Process.Start(new ProcessStartInfo("/bin/sh", "-c \"while kill -0 " + pid + " 2>/dev/null; do sleep 0.2; done; exec mono '" + exe + "'\"") { UseShellExecute = false });
+                Process.Start(new ProcessStartInfo("/bin/sh", "-c \"while kill -0 " + pid + " 2>/dev/null; do sleep 0.2; done; exec '" + System.IO.Path.ChangeExtension(exe, null) + "' '" + exe + "'\"") { UseShellExecute = false });
             else
                 Process.Start(new ProcessStartInfo("cmd.exe", "/c ping -n 4 127.0.0.1 >nul & start \"\" \"" + exe + "\"") { UseShellExecute = false, CreateNoWindow = true });
             Application.Exit();
