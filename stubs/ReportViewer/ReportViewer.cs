@@ -8,9 +8,9 @@ using System.Windows.Forms;
 
 namespace Microsoft.Reporting.WinForms
 {
-    public enum ProcessingMode { Local, Remote }
-    public enum DisplayMode { Normal, PrintLayout }
-    public enum ZoomMode { Percent, FullPage, PageWidth }
+    public enum ProcessingMode { Local }
+    public enum DisplayMode { PrintLayout }
+    public enum ZoomMode { FullPage }
 
     public class ReportViewer : Control
     {

@@ -28,7 +28,6 @@ partial class Session
         if (s == "") return;
         Match m;
         if (Regex.IsMatch(s, @"^IF\b", I)) { If(s); return; }
-        if ((m = Regex.Match(s, @"^(BEGIN|COMMIT|ROLLBACK)(\s+TRAN(SACTION)?)?$", I)).Success) { Transaction(m.Groups[1].Value.ToUpperInvariant(), true); return; }
         // DatabaseUpdater step 4: EXEC('UPDATE dbo.Users SET ...')
         if ((m = Regex.Match(s, @"^EXEC(UTE)?\s*\(\s*N?'((?:[^']|'')*)'\s*\)$", I)).Success) { Batch(m.Groups[2].Value.Replace("''", "'")); return; }
         // the core's database creation: the schema script's CREATE DATABASE DentistDB
@@ -41,11 +40,10 @@ partial class Session
         }
         // the schema script's USE DentistDB
         if ((m = Regex.Match(s, @"^USE\s+\[?(\w+)\]?$", I)).Success) { Use(m.Groups[1].Value, db); StatementDone(-1); return; }
-        // the core's backup and restore: BACKUP DATABASE [DentistDB] TO DISK = N'path', RESTORE ... FROM DISK = N'path' WITH REPLACE
-        if ((m = Regex.Match(s, @"^(BACKUP|RESTORE)\s+DATABASE\s+\[?(\w+)\]?\s+(TO|FROM)\s+DISK\s*=\s*(?:N?'((?:[^']|'')*)'|(@\w+))", I)).Success)
+        // the core's backup and restore: BACKUP DATABASE [DentistDB] TO DISK = @path, RESTORE ... FROM DISK = @path WITH REPLACE
+        if ((m = Regex.Match(s, @"^(BACKUP|RESTORE)\s+DATABASE\s+\[?(\w+)\]?\s+(TO|FROM)\s+DISK\s*=\s*(@\w+)", I)).Success)
         {
-            BackupOrRestore(m.Groups[1].Value.ToUpperInvariant() == "BACKUP", m.Groups[2].Value,
-                m.Groups[4].Success ? m.Groups[4].Value.Replace("''", "'") : (string)prms[m.Groups[5].Value]);
+            BackupOrRestore(m.Groups[1].Value.ToUpperInvariant() == "BACKUP", m.Groups[2].Value, (string)prms[m.Groups[4].Value]);
             return;
         }
         // the core's restore: ALTER DATABASE [DentistDB] SET SINGLE_USER WITH ROLLBACK IMMEDIATE / SET MULTI_USER (accepted, nothing to do)
@@ -56,15 +54,13 @@ partial class Session
             foreach (string column in Split(m.Groups[2].Value, ",")) Run(Translate("ALTER TABLE " + m.Groups[1].Value + " ADD COLUMN " + column.Trim()));
             return;
         }
-        // issue 3's list (data clearing): TRUNCATE TABLE t
-        if (Regex.IsMatch(s, @"^TRUNCATE\s+TABLE\b", I)) { Query(Translate(Regex.Replace(s, @"^TRUNCATE\s+TABLE\b", "DELETE FROM", I))); StatementDone(-1); return; }
         Run(Translate(s));
     }
 
     /// <summary>IF condition statement, and IF condition BEGIN statements END (DatabaseUpdater steps 1 to 4).</summary>
     void If(string s)
     {
-        var start = Scan(s).Skip(1).First(t => t.Depth == 0 && Regex.IsMatch(t.Word, @"^(ALTER|CREATE|INSERT|UPDATE|DELETE|BEGIN|EXEC|EXECUTE|SELECT|DROP|TRUNCATE)$", I));
+        var start = Scan(s).Skip(1).First(t => t.Depth == 0 && Regex.IsMatch(t.Word, @"^(ALTER|CREATE|INSERT|BEGIN)$", I));
         string condition = s.Substring(2, start.At - 2), body = s.Substring(start.At);
         if (System.Convert.ToInt64(Query("SELECT CASE WHEN " + Translate(condition) + " THEN 1 ELSE 0 END").Rows[0][0]) == 0) return;
         var block = Regex.Match(body, @"^BEGIN\b(.*)\bEND$", I);
@@ -83,23 +79,17 @@ partial class Session
         var top = Regex.Match(s, @"^SELECT\s+TOP\s*\(?\s*(\d+)\s*\)?\s", I);
         if (top.Success) s = "SELECT " + s.Substring(top.Length) + " LIMIT " + top.Groups[1].Value;
         bool tableDefinition = Regex.IsMatch(s, @"^(CREATE|ALTER)\s+TABLE\b", I);
-        string databases = string.Join(", ", Server.Databases().Select((n, i) => "('" + n + "', " + (i + 1) + ")"));
         return OutsideQuotes(s, code =>
         {
             code = Regex.Replace(code, @"(\[dbo\]|\bdbo)\.", "", I); // DatabaseUpdater: dbo.Patient, dbo.Users
             code = Regex.Replace(code, @"\bN$", ""); // DatabaseUpdater step 3: N'AppMode'
             code = Regex.Replace(code, @"\bISNULL\s*\(", "IFNULL(", I); // DatabaseUpdater step 3; visit forms: isnull(max(V_Id),0)
-            code = Regex.Replace(code, @"\bGETDATE\s*\(\s*\)", "strftime('%Y-%m-%d %H:%M:%f', 'now', 'localtime')", I); // issue 3's list (settings rows' LastUpdateDateTime)
             // DatabaseUpdater step 2: IF NOT EXISTS (SELECT 1 FROM sys.indexes WHERE name = ... AND object_id = OBJECT_ID(...))
             code = Regex.Replace(code, @"\bsys\.indexes\b", "(SELECT name, tbl_name AS object_id FROM sqlite_master WHERE type = 'index')", I);
-            // issue 3's list (the core's database check): sys.databases (name, database_id)
-            code = Regex.Replace(code, @"\bsys\.databases\b", "(SELECT column1 COLLATE NOCASE AS name, column2 AS database_id FROM (VALUES " + databases + "))", I);
             // DatabaseUpdater step 5: SELECT COUNT(*) FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = 'Users' AND COLUMN_NAME = 'PasswordHash'
             code = Regex.Replace(code, @"\bINFORMATION_SCHEMA\.COLUMNS\b", "(SELECT m.name COLLATE NOCASE AS TABLE_NAME, p.name COLLATE NOCASE AS COLUMN_NAME, p.type AS DATA_TYPE FROM sqlite_master m JOIN pragma_table_info(m.name) p WHERE m.type = 'table')", I);
             if (!tableDefinition) return code;
-            // schema script and DatabaseUpdater: nvarchar(max) and varbinary(max) lose the MAX that SQLite takes no part of;
-            // text columns compare without regard to case, as with SQL Server's default collation (Login's user name)
-            code = Regex.Replace(code, @"\(\s*max\s*\)", "", I);
+            // schema script and DatabaseUpdater: text columns compare without regard to case, as with SQL Server's default collation (Login's user name)
             return Regex.Replace(code, @"(?<=[\w\]]\s+)(n?varchar|n?char|n?text)\b(\s*\(\s*\d+\s*\))?", "$0 COLLATE NOCASE", I);
         });
     }
@@ -154,14 +144,12 @@ partial class Session
     {
         var parts = new List<string>();
         int start = 0, block = 0;
-        string previous = "";
         foreach (var t in Scan(s))
         {
             string word = t.Word.ToUpperInvariant();
             if (word == "BEGIN" || word == "CASE") block++;
-            else if (word == "END" || ((word == "TRAN" || word == "TRANSACTION") && previous == "BEGIN")) block--;
+            else if (word == "END") block--;
             else if (word == separator && t.Depth == 0 && block == 0) { parts.Add(s.Substring(start, t.At - start)); start = t.At + 1; }
-            previous = word;
         }
         parts.Add(s.Substring(start));
         return parts;
