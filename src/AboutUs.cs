@@ -28,13 +28,7 @@ namespace DentistApplication
         private void btnClose_Click(object sender, EventArgs e)
         {
             this.Close();
-            for (int i = Application.OpenForms.Count - 1; i >= 0; i--)
-            {
-                if (Application.OpenForms[i].Name == "GrayEffectForm")
-                {
-                    Application.OpenForms[i].Hide();
-                }
-            }
+            GrayEffectForm.HideAll();
         }
 
         private void lnkManual_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)

@@ -29,13 +29,7 @@ namespace DentistApplication
         private void btnClose_Click(object sender, EventArgs e)
         {
             this.Close();
-            for (int i = Application.OpenForms.Count - 1; i >= 0; i--)
-            {
-                if (Application.OpenForms[i].Name == "GrayEffectForm")
-                {
-                    Application.OpenForms[i].Hide();
-                }
-            }
+            GrayEffectForm.HideAll();
         }
 
         private void AppSettings_Load(object sender, EventArgs e)

@@ -16,5 +16,17 @@ namespace DentistApplication
             StartPosition = FormStartPosition.Manual;
             Bounds = Screen.PrimaryScreen.Bounds;
         }
+
+        /// <summary>Hides every open overlay, as a dialog's close button does.</summary>
+        public static void HideAll()
+        {
+            for (int i = Application.OpenForms.Count - 1; i >= 0; i--)
+            {
+                if (Application.OpenForms[i].Name == "GrayEffectForm")
+                {
+                    Application.OpenForms[i].Hide();
+                }
+            }
+        }
     }
 }
