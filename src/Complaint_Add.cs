@@ -174,6 +174,9 @@ namespace DentistApplication
                     catch (Exception ex)
                     {
                         AutoClosingMessageBox.Show(ex.Message, "Error on Complaint_Add Winform - btnAdd_Click()", 5000);
+                        // The input and Counter stay for another try; only the teeth list is read again.
+                        cbnames.Clear();
+                        return;
                     }
                     finally
                     {
@@ -181,8 +184,7 @@ namespace DentistApplication
                     }
 
 
-                    // This cleanup runs after the finally block, whether or not the inserts
-                    // succeeded.
+                    // This cleanup runs after the finally block, once the inserts succeeded.
                     cbnames.Clear();
                     Counter++;
                     clearallCB();
@@ -201,6 +203,7 @@ namespace DentistApplication
         {
             if (cbUseCurrentDate.Checked)
             {
+                dateTimePicker1.Value = DateTime.Now;
                 dateTimePicker1.Enabled = false;
             }
             else
@@ -230,6 +233,8 @@ namespace DentistApplication
         private void rb_CheckedChanged(object sender, EventArgs e)
         {
             if (chart != null) chart.SingleSelect = !rbMTWSD.Checked;
+            // A new mode starts a new complaint, even after a tooth of the different-notes mode.
+            Counter = 0;
             clearallCB();
             if (sender == rbSingleTooth)
             {

@@ -94,6 +94,7 @@ namespace DentistApplication
         {
             if (cbUseCurrentDate.Checked)
             {
+                dateTimePicker1.Value = DateTime.Now;
                 dateTimePicker1.Enabled = false;
             }
             else
@@ -180,9 +181,7 @@ namespace DentistApplication
                                 cmd.Parameters.AddWithValue("@V_Id", id);
                                 cmd.Parameters.AddWithValue("@V_date", this.dateTimePicker1.Value.ToString("yyyy-MM-dd"));
                                 cmd.Parameters.AddWithValue("@WorkDone", this.txtWorkDone.Text);
-                                // The payment is stored as the typed text, not as the parsed
-                                // amountValue.
-                                cmd.Parameters.AddWithValue("@Payment", this.txtPayment.Text);
+                                cmd.Parameters.AddWithValue("@Payment", amountValue);
                                 cmd.Parameters.AddWithValue("@P_id", pid);
                                 cmd.Parameters.AddWithValue("@C_id", cid);
                                 // The mode is stored as its index in the list, so reordering the
@@ -281,7 +280,7 @@ namespace DentistApplication
                                 SqlCommand cmd = new SqlCommand("update Visit set V_date=@V_date,WorkDone=@WorkDone,Payment=@Payment,PaymentMode=@PaymentMode,Remark=@Remark where V_Id=@V_Id", sqlcon, trans);
                                 cmd.Parameters.AddWithValue("@V_date", this.dateTimePicker1.Value.ToString("yyyy-MM-dd"));
                                 cmd.Parameters.AddWithValue("@WorkDone", this.txtWorkDone.Text);
-                                cmd.Parameters.AddWithValue("@Payment", this.txtPayment.Text);
+                                cmd.Parameters.AddWithValue("@Payment", newAmount);
                                 cmd.Parameters.AddWithValue("@PaymentMode", this.cmbPaymentMode.SelectedIndex);
                                 cmd.Parameters.AddWithValue("@Remark", this.txtRemark.Text);
                                 cmd.Parameters.AddWithValue("@V_Id", Convert.ToInt32(this.lblVisitId.Text));
@@ -303,6 +302,8 @@ namespace DentistApplication
                                 throw;
                             }
 
+                            // The saved payment is what the next update of this visit gives back.
+                            this.lblOldAmount.Text = newAmount.ToString(CultureInfo.InvariantCulture);
                             AutoClosingMessageBox.Show("Saved Successfully", "Application", 1000);
                             Properties.Settings.Default.isAddComplaintVisit = true;
                             if (whattodo == 2)
@@ -416,8 +417,15 @@ namespace DentistApplication
             SqlConnection cnn = new SqlConnection(Form1.constring);
             cnn.Open();
             SqlCommand bills_cmd = new SqlCommand("Select Value from Settings where Parameter='BillPrintSrNoSeries'", cnn);
-            string billSeries = bills_cmd.ExecuteScalar().ToString();
-            cnn.Close();
+            string billSeries;
+            try
+            {
+                billSeries = bills_cmd.ExecuteScalar().ToString();
+            }
+            finally
+            {
+                cnn.Close();
+            }
 
             // The last visit by V_Id decides the next number, so the sequence follows insert order
             // rather than visit date.
@@ -439,10 +447,10 @@ namespace DentistApplication
             string[] words = max_Bill_max_no.Split('-');
             string billSeriesNo;
             // The counter is only continued when the last number belongs to the current series;
-            // the text after the first dash must be an integer or Convert.ToInt32 throws.
-            if (max_Bill_max_no.Contains(billSeries + "-"))
+            // it is the text after the last dash, as the series may hold dashes of its own.
+            if (max_Bill_max_no.StartsWith(billSeries + "-"))
             {
-                billSeriesNo = billSeries + "-" + (Convert.ToInt32(words[1]) + 1);
+                billSeriesNo = billSeries + "-" + (Convert.ToInt32(words[words.Length - 1]) + 1);
             }
             else
             {

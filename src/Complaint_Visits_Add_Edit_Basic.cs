@@ -104,8 +104,7 @@ namespace DentistApplication
 		{
 			if (this.cbUseCurrentDate.Checked)
 			{
-				// Disabled only, the picker still holds its value, so "current date" is whatever
-				// it showed when the form opened.
+				this.dateTimePicker1.Value = DateTime.Now;
 				this.dateTimePicker1.Enabled = false;
 				return;
 			}
@@ -173,9 +172,7 @@ namespace DentistApplication
 						// whatever the client culture.
 						sqlCommand.Parameters.AddWithValue("@V_date", this.dateTimePicker1.Value.ToString("yyyy-MM-dd"));
 						sqlCommand.Parameters.AddWithValue("@WorkDone", this.txtWorkDone.Text);
-						// Payment is sent as the raw text the user typed, not the parsed number;
-						// TryAmount only gates it.
-						sqlCommand.Parameters.AddWithValue("@Payment", this.txtPayment.Text);
+						sqlCommand.Parameters.AddWithValue("@Payment", num);
 						sqlCommand.Parameters.AddWithValue("@P_id", num2);
 						// PaymentMode is stored as the index into Cash, Card, UPI, Cheque;
 						// reordering the combo items changes the meaning of stored rows.
@@ -245,7 +242,7 @@ namespace DentistApplication
 						SqlCommand sqlCommand = new SqlCommand("update Visit set V_date=@V_date,WorkDone=@WorkDone,Payment=@Payment,PaymentMode=@PaymentMode,Remark=@Remark where V_Id=@V_Id", sqlConnection, dbTrans);
 						sqlCommand.Parameters.AddWithValue("@V_date", this.dateTimePicker1.Value.ToString("yyyy-MM-dd"));
 						sqlCommand.Parameters.AddWithValue("@WorkDone", this.txtWorkDone.Text);
-						sqlCommand.Parameters.AddWithValue("@Payment", this.txtPayment.Text);
+						sqlCommand.Parameters.AddWithValue("@Payment", num);
 						sqlCommand.Parameters.AddWithValue("@PaymentMode", this.cmbPaymentMode.SelectedIndex);
 						sqlCommand.Parameters.AddWithValue("@Remark", this.txtRemark.Text);
 						// Throws FormatException if the caller left lblVisitId at "visitid"; this
@@ -370,9 +367,16 @@ namespace DentistApplication
 			sqlConnection.Open();
 			SqlCommand cmd = new SqlCommand("Select Value from Settings where Parameter='BillPrintSrNoSeries'", sqlConnection);
 			// ExecuteScalar returns null when the setting row is absent, so ToString throws here
-			// and addVisit reports the message without saving.
-			string stuser = cmd.ExecuteScalar().ToString();
-			sqlConnection.Close();
+			// and addVisit reports the message without saving; the connection is closed either way.
+			string stuser;
+			try
+			{
+				stuser = cmd.ExecuteScalar().ToString();
+			}
+			finally
+			{
+				sqlConnection.Close();
+			}
 			// The connection is closed again first; SqlDataAdapter.Fill opens and closes a closed
 			// connection itself.
 			SqlCommand check_user_pass = new SqlCommand("Select top 1 BillSeriesSrNo from Visit order by V_Id DESC", sqlConnection);
@@ -396,14 +400,12 @@ namespace DentistApplication
 				'-'
 			});
 			string result;
-			// Contains, not StartsWith: a last number "XA-7" still counts as series "A" and
-			// continues at 8.
-			if (lastbillseries.Contains(stuser + "-"))
+			// StartsWith: a last number "XA-7" belongs to series "XA", not "A".
+			if (lastbillseries.StartsWith(stuser + "-"))
 			{
-				// The sequence is the text after the first '-', so a series setting that itself
-				// contains '-' makes array[1] part of the series and Convert.ToInt32 throws.
+				// The sequence is the text after the last '-', as the series may contain '-'.
 				// Example: series "A" and last "A-41" give "A-42".
-				result = stuser + "-" + (Convert.ToInt32(array[1]) + 1);
+				result = stuser + "-" + (Convert.ToInt32(array[array.Length - 1]) + 1);
 			}
 			else
 			{

@@ -71,9 +71,10 @@ namespace DentistApplication
             {
                 string pc = Properties.Settings.Default.PCType;
                 // Only Server and Client setups get a stored credential; any other PC type is
-                // skipped. An existing non-empty credential is never overwritten.
+                // skipped. An existing non-empty credential is never overwritten. The first one
+                // comes from the installation's App.config.
                 if ((pc == "Server" || pc == "Client") && string.IsNullOrEmpty(SqlCredentialStore.Load()))
-                    SqlCredentialStore.Save("admin1");
+                    SqlCredentialStore.Save(Properties.Settings.Default.DefaultSqlPassword);
             }
             catch { }
 

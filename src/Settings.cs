@@ -134,14 +134,14 @@ namespace DentistApplication
         }
 
         /// <summary>
-        /// Copies each entry directly inside Src into Dst under the same file name, overwriting
+        /// Copies each file directly inside Src into Dst under the same file name, overwriting
         /// files that already exist there. Only the top level of Src is walked.
         /// </summary>
         public static void copyDirectory(string Src, string Dst)
         {
             String[] Files;
 
-            Files = Directory.GetFileSystemEntries(Src);
+            Files = Directory.GetFiles(Src);
             foreach (string Element in Files)
             {
                     File.Copy(Element, Dst + "\\" + Path.GetFileName(Element), true);

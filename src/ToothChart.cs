@@ -265,16 +265,16 @@ namespace DentistApplication
             using (Pen dash = new Pen(Theme.Border) { DashStyle = DashStyle.Dash })
             using (Brush muted = new SolidBrush(Theme.TextMuted))
             using (Brush faint = new SolidBrush(Color.FromArgb(203, 213, 225)))
+            using (StringFormat centre = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center })
+            using (StringFormat right = new StringFormat { Alignment = StringAlignment.Far })
             {
                 float mid = (cyU + cyL) / 2f;
                 g.DrawLine(dash, cx, 4, cx, Height - 4);
                 g.DrawLine(dash, 4, mid, Width - 4, mid);
 
-                var centre = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center };
                 g.DrawString("UPPER", arch, faint, cx, cyU - archB * 0.45f, centre);
                 g.DrawString("LOWER", arch, faint, cx, cyL + archB * 0.45f, centre);
                 g.DrawString("RIGHT", cap, muted, 4, mid - 22);
-                var right = new StringFormat { Alignment = StringAlignment.Far };
                 g.DrawString("LEFT", cap, muted, Width - 4, mid - 22, right);
 
                 for (int n = 1; n <= 32; n++)

@@ -154,6 +154,15 @@ namespace DentistApplication.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("admin1")]
+        public string DefaultSqlPassword {
+            get {
+                return ((string)(this["DefaultSqlPassword"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.ConnectionString)]
         [global::System.Configuration.DefaultSettingValueAttribute("Data Source=SERVERPC;Initial Catalog=DentistDB;User ID=sa;Password=")]
         public string DentistMultiplePCConnectionString {

@@ -101,6 +101,7 @@ namespace DentistApplication.Tests
             string dst = Directory.CreateDirectory(Path.Combine(TestDb.Temp, "copy-dst")).FullName;
             File.WriteAllText(Path.Combine(src, "logo.png"), "new");
             File.WriteAllText(Path.Combine(dst, "logo.png"), "old");
+            Directory.CreateDirectory(Path.Combine(src, "old-logos"));
 
             Settings.copyDirectory(src, dst);
 

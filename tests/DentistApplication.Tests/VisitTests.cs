@@ -45,9 +45,33 @@ namespace DentistApplication.Tests
                     f.txtPayment.Text = "300";
                     using (new ModalWatcher())
                         Ui.Click(f, "btnUpdate");
+                    Assert.Equal(900m, Outstanding());
+
+                    // A second update in the same form gives back the payment the first one saved.
+                    f.txtWorkDone.Text = "Scaling";
+                    f.txtPayment.Text = "200";
+                    using (new ModalWatcher())
+                        Ui.Click(f, "btnUpdate");
                 });
-                Assert.Equal(900m, Outstanding());
-                Assert.Equal(300m, Convert.ToDecimal(TestDb.Scalar("SELECT Payment FROM Visit WHERE V_Id = 6")));
+                Assert.Equal(1000m, Outstanding());
+                Assert.Equal(200m, Convert.ToDecimal(TestDb.Scalar("SELECT Payment FROM Visit WHERE V_Id = 6")));
+            }
+        }
+
+        [Fact]
+        public void AReceiptNumberContinuesOnlyItsOwnSeries()
+        {
+            TestDb.Fresh();
+            using (Complaint_Visits_Add_Edit f = new Complaint_Visits_Add_Edit())
+            {
+                // The last receipt is of series "BA", so series "A" starts again.
+                TestDb.Exec("INSERT INTO Visit (V_Id, V_date, WorkDone, Payment, P_id, C_id, PaymentMode, Remark, BillSeriesSrNo) VALUES (1, '2026-11-30', N'Old', 100, 1, 0, 0, N'', N'BA-7')");
+                Assert.Equal("A-1", f.createBillseriessrno(2));
+
+                // A series with a dash of its own continues its number.
+                TestDb.Exec("UPDATE Settings SET Value = N'A-B' WHERE Parameter = N'BillPrintSrNoSeries'");
+                TestDb.Exec("INSERT INTO Visit (V_Id, V_date, WorkDone, Payment, P_id, C_id, PaymentMode, Remark, BillSeriesSrNo) VALUES (2, '2026-11-30', N'Old', 100, 1, 0, 0, N'', N'A-B-3')");
+                Assert.Equal("A-B-4", f.createBillseriessrno(3));
             }
         }
 
