@@ -174,18 +174,18 @@ namespace DentistApplication
                     catch (Exception ex)
                     {
                         AutoClosingMessageBox.Show(ex.Message, "Error on Complaint_Add Winform - btnAdd_Click()", 5000);
-                        // The input and Counter stay for another try; only the teeth list is read again.
-                        cbnames.Clear();
+                        // The input and Counter stay for another try.
                         return;
                     }
                     finally
                     {
                         con.Close();
+                        // The teeth list is read again at each click, saved or not.
+                        cbnames.Clear();
                     }
 
 
                     // This cleanup runs after the finally block, once the inserts succeeded.
-                    cbnames.Clear();
                     Counter++;
                     clearallCB();
                     clearAllText();
