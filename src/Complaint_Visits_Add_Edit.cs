@@ -149,9 +149,9 @@ namespace DentistApplication
                             int cid = Convert.ToInt32(Properties.Settings.Default.cid);
                             int pid = Convert.ToInt32(Properties.Settings.Default.pid);
 
-                            SqlCommand idc_1 = new SqlCommand("Select OutstandingAmt from Complaint where C_id=@C_id", sqlcon);
-                            idc_1.Parameters.AddWithValue("@C_id", cid);
-                            double outstanding = Convert.ToDouble(idc_1.ExecuteScalar());
+                            SqlCommand outstandingCmd = new SqlCommand("Select OutstandingAmt from Complaint where C_id=@C_id", sqlcon);
+                            outstandingCmd.Parameters.AddWithValue("@C_id", cid);
+                            double outstanding = Convert.ToDouble(outstandingCmd.ExecuteScalar());
                             // A payment equal to the outstanding amount is allowed and brings the
                             // balance to exactly zero.
                             if (amountValue > outstanding)
@@ -165,8 +165,8 @@ namespace DentistApplication
                             // The new V_Id is one more than the current maximum, or 1 on an empty
                             // table; it is read outside the transaction, so two saves at the same
                             // time can compute the same id.
-                            SqlCommand idc = new SqlCommand("select isnull(max(V_Id),0) from Visit", sqlcon);
-                            id = Convert.ToInt32(idc.ExecuteScalar()) + 1;
+                            SqlCommand idCmd = new SqlCommand("select isnull(max(V_Id),0) from Visit", sqlcon);
+                            id = Convert.ToInt32(idCmd.ExecuteScalar()) + 1;
                             // The receipt number is computed before the insert, so
                             // createBillseriessrno sees the previous visit as the latest row and
                             // continues its sequence.
@@ -260,9 +260,9 @@ namespace DentistApplication
                             sqlcon.Open();
                             int cid = Convert.ToInt32(Properties.Settings.Default.cid);
 
-                            SqlCommand idc_1 = new SqlCommand("Select OutstandingAmt from Complaint where C_id=@C_id", sqlcon);
-                            idc_1.Parameters.AddWithValue("@C_id", cid);
-                            double outstanding = Convert.ToDouble(idc_1.ExecuteScalar());
+                            SqlCommand outstandingCmd = new SqlCommand("Select OutstandingAmt from Complaint where C_id=@C_id", sqlcon);
+                            outstandingCmd.Parameters.AddWithValue("@C_id", cid);
+                            double outstanding = Convert.ToDouble(outstandingCmd.ExecuteScalar());
                             // The old payment of this visit is given back to the balance before
                             // checking, so editing 300 down to 200 with 500 outstanding allows any
                             // amount up to 800.

@@ -142,8 +142,8 @@ namespace DentistApplication
 				AutoClosingMessageBox.Show("Please Enter Details", "Application", 2000);
 				return;
 			}
-			double num;
-			if (!TryAmount(this.txtPayment.Text, out num))
+			double amountValue;
+			if (!TryAmount(this.txtPayment.Text, out amountValue))
 			{
 				AutoClosingMessageBox.Show("Enter Proper Amount", "Application", 2000);
 				return;
@@ -153,32 +153,32 @@ namespace DentistApplication
 				try
 				{
 					sqlConnection.Open();
-					int num2 = Convert.ToInt32(Properties.Settings.Default.pid);
-					int num3 = 0;
+					int pid = Convert.ToInt32(Properties.Settings.Default.pid);
+					int id = 0;
 					// V_Id is taken as max+1 before the transaction opens, so two forms saving at
 					// once can read the same value; the insert then relies on the table to reject
 					// the duplicate.
 					SqlCommand cmd = new SqlCommand("select isnull(max(V_Id),0) from Visit", sqlConnection);
-					num3 = Convert.ToInt32(cmd.ExecuteScalar()) + 1;
+					id = Convert.ToInt32(cmd.ExecuteScalar()) + 1;
 					// The bill number is worked out from the newest visit row before the insert,
 					// so it always continues the series of the previous visit, not of this one.
-					string text = createBillseriessrno(num3);
+					string billseriesSrNo = createBillseriessrno(id);
 					SqlTransaction dbTrans = sqlConnection.BeginTransaction();
 					try
 					{
 						SqlCommand sqlCommand = new SqlCommand("insert into Visit (V_Id,V_date,WorkDone,Payment,P_id,C_id,PaymentMode,Remark,BillSeriesSrNo) Values(@V_Id,@V_date,@WorkDone,@Payment,@P_id,0,@PaymentMode,@Remark,@Bill)", sqlConnection, dbTrans);
-						sqlCommand.Parameters.AddWithValue("@V_Id", num3);
+						sqlCommand.Parameters.AddWithValue("@V_Id", id);
 						// The date is sent as an ISO string so the server reads it the same way
 						// whatever the client culture.
 						sqlCommand.Parameters.AddWithValue("@V_date", this.dateTimePicker1.Value.ToString("yyyy-MM-dd"));
 						sqlCommand.Parameters.AddWithValue("@WorkDone", this.txtWorkDone.Text);
-						sqlCommand.Parameters.AddWithValue("@Payment", num);
-						sqlCommand.Parameters.AddWithValue("@P_id", num2);
+						sqlCommand.Parameters.AddWithValue("@Payment", amountValue);
+						sqlCommand.Parameters.AddWithValue("@P_id", pid);
 						// PaymentMode is stored as the index into Cash, Card, UPI, Cheque;
 						// reordering the combo items changes the meaning of stored rows.
 						sqlCommand.Parameters.AddWithValue("@PaymentMode", this.cmbPaymentMode.SelectedIndex);
 						sqlCommand.Parameters.AddWithValue("@Remark", this.txtRemark.Text);
-						sqlCommand.Parameters.AddWithValue("@Bill", text);
+						sqlCommand.Parameters.AddWithValue("@Bill", billseriesSrNo);
 						sqlCommand.ExecuteNonQuery();
 						dbTrans.Commit();
 					}
@@ -195,7 +195,7 @@ namespace DentistApplication
 					// fields for another entry.
 					if (whattodo == 2)
 					{
-						this.print(text);
+						this.print(billseriesSrNo);
 					}
 					else
 					{
@@ -225,8 +225,8 @@ namespace DentistApplication
 				AutoClosingMessageBox.Show("Please Enter Details", "Application", 2000);
 				return;
 			}
-			double num;
-			if (!TryAmount(this.txtPayment.Text, out num))
+			double newAmount;
+			if (!TryAmount(this.txtPayment.Text, out newAmount))
 			{
 				AutoClosingMessageBox.Show("Enter Proper Amount", "Application", 2000);
 				return;
@@ -242,7 +242,7 @@ namespace DentistApplication
 						SqlCommand sqlCommand = new SqlCommand("update Visit set V_date=@V_date,WorkDone=@WorkDone,Payment=@Payment,PaymentMode=@PaymentMode,Remark=@Remark where V_Id=@V_Id", sqlConnection, dbTrans);
 						sqlCommand.Parameters.AddWithValue("@V_date", this.dateTimePicker1.Value.ToString("yyyy-MM-dd"));
 						sqlCommand.Parameters.AddWithValue("@WorkDone", this.txtWorkDone.Text);
-						sqlCommand.Parameters.AddWithValue("@Payment", num);
+						sqlCommand.Parameters.AddWithValue("@Payment", newAmount);
 						sqlCommand.Parameters.AddWithValue("@PaymentMode", this.cmbPaymentMode.SelectedIndex);
 						sqlCommand.Parameters.AddWithValue("@Remark", this.txtRemark.Text);
 						// Throws FormatException if the caller left lblVisitId at "visitid"; this
@@ -282,64 +282,53 @@ namespace DentistApplication
 		{
 			try
 			{
-				((Control)this.reportViewer1).Visible = true;
+				this.reportViewer1.Visible = true;
 				SqlConnection sqlConnection = new SqlConnection(Form1.constring);
-				string selectCommandText = "select * from HospitalDetails";
-				SqlCommand sqlCommand = new SqlCommand(selectCommandText, sqlConnection);
-				SqlDataAdapter sqlDataAdapter = new SqlDataAdapter();
-				sqlDataAdapter.SelectCommand = sqlCommand;
-				DataTable dataTable = new DataTable();
-				sqlDataAdapter.Fill(dataTable);
-				for (int i = 0; i < dataTable.Rows.Count; i++)
+				SqlCommand cmd_hosp = new SqlCommand("select * from HospitalDetails", sqlConnection);
+				SqlDataAdapter adp_hosp = new SqlDataAdapter();
+				adp_hosp.SelectCommand = cmd_hosp;
+				DataTable dt_hosp = new DataTable();
+				adp_hosp.Fill(dt_hosp);
+				for (int i = 0; i < dt_hosp.Rows.Count; i++)
 				{
 					// Column 4 of HospitalDetails is taken as the logo file name and turned into a
 					// file URL under the HospitalLogo folder next to the executable; the report
 					// shows it because EnableExternalImages is on.
-					dataTable.Rows[i][4] = "file:///" + Application.StartupPath + "\\HospitalLogo\\" + dataTable.Rows[i][4];
+					dt_hosp.Rows[i][4] = "file:///" + Application.StartupPath + "\\HospitalLogo\\" + dt_hosp.Rows[i][4];
 				}
-				string selectCommandText2 = "select * from Doctors where DoctorId=@DoctorId";
-				SqlCommand sqlCommand2 = new SqlCommand(selectCommandText2, sqlConnection);
-				sqlCommand2.Parameters.AddWithValue("@DoctorId", Properties.Settings.Default.selectedDoctorId);
-				SqlDataAdapter sqlDataAdapter2 = new SqlDataAdapter();
-				sqlDataAdapter2.SelectCommand = sqlCommand2;
-				DataTable dataTable2 = new DataTable();
-				sqlDataAdapter2.Fill(dataTable2);
-				DataTable dataTable3 = new DataTable();
-				dataTable3.Columns.Add("ReceiptNo", typeof(string));
-				dataTable3.Columns.Add("PatientRegNo", typeof(string));
-				dataTable3.Columns.Add("PatientName", typeof(string));
-				dataTable3.Columns.Add("PaidAmount", typeof(string));
-				dataTable3.Columns.Add("PaymentMode", typeof(string));
-				dataTable3.Columns.Add("Date", typeof(string));
-				dataTable3.Columns.Add("Workdone", typeof(string));
-				string text = "Receipt No: " + receipt_no;
-				string text2 = Properties.Settings.Default.pid;
-				string text3 = Properties.Settings.Default.pname;
+				SqlCommand doc_query_cmd = new SqlCommand("select * from Doctors where DoctorId=@DoctorId", sqlConnection);
+				doc_query_cmd.Parameters.AddWithValue("@DoctorId", Properties.Settings.Default.selectedDoctorId);
+				SqlDataAdapter doc_query_cmd_adp = new SqlDataAdapter();
+				doc_query_cmd_adp.SelectCommand = doc_query_cmd;
+				DataTable dt_doc = new DataTable();
+				doc_query_cmd_adp.Fill(dt_doc);
+				DataTable dt_pay = new DataTable();
+				dt_pay.Columns.Add("ReceiptNo", typeof(string));
+				dt_pay.Columns.Add("PatientRegNo", typeof(string));
+				dt_pay.Columns.Add("PatientName", typeof(string));
+				dt_pay.Columns.Add("PaidAmount", typeof(string));
+				dt_pay.Columns.Add("PaymentMode", typeof(string));
+				dt_pay.Columns.Add("Date", typeof(string));
+				dt_pay.Columns.Add("Workdone", typeof(string));
+				string ReceiptNo = "Receipt No: " + receipt_no;
+				string PatientRegNo = Properties.Settings.Default.pid;
+				string PatientName = Properties.Settings.Default.pname;
 				// Receipt fields are read from the form controls, so the receipt shows what was
 				// typed, not what the database holds.
-				string text4 = "Rs. " + this.txtPayment.Text + " /-";
-				string text5 = this.cmbPaymentMode.Text;
-				string text6 = this.dateTimePicker1.Value.ToShortDateString();
-				string text7 = this.txtWorkDone.Text;
-				dataTable3.Rows.Add(new object[]
-				{
-					text,
-					text2,
-					text3,
-					text4,
-					text5,
-					text6,
-					text7
-				});
+				string PaidAmount = "Rs. " + this.txtPayment.Text + " /-";
+				string PaymentMode = this.cmbPaymentMode.Text;
+				string Date = this.dateTimePicker1.Value.ToShortDateString();
+				string Workdone = this.txtWorkDone.Text;
+				dt_pay.Rows.Add(ReceiptNo, PatientRegNo, PatientName, PaidAmount, PaymentMode, Date, Workdone);
 				// Clearing first replaces the designer-bound "DataSet1" source; the three names
 				// must match the datasets in the rdlc.
 				this.reportViewer1.LocalReport.DataSources.Clear();
-				ReportDataSource reportDataSource = new ReportDataSource("DataSet1", dataTable3);
-				this.reportViewer1.LocalReport.DataSources.Add(reportDataSource);
-				ReportDataSource reportDataSource2 = new ReportDataSource("DS_Hospital", dataTable);
-				this.reportViewer1.LocalReport.DataSources.Add(reportDataSource2);
-				ReportDataSource reportDataSource3 = new ReportDataSource("DS_Doctors", dataTable2);
-				this.reportViewer1.LocalReport.DataSources.Add(reportDataSource3);
+				ReportDataSource reportprint = new ReportDataSource("DataSet1", dt_pay);
+				this.reportViewer1.LocalReport.DataSources.Add(reportprint);
+				ReportDataSource reportHosp = new ReportDataSource("DS_Hospital", dt_hosp);
+				this.reportViewer1.LocalReport.DataSources.Add(reportHosp);
+				ReportDataSource reportdoc = new ReportDataSource("DS_Doctors", dt_doc);
+				this.reportViewer1.LocalReport.DataSources.Add(reportdoc);
 				this.reportViewer1.RefreshReport();
 			}
 			catch (Exception ex)
@@ -368,24 +357,24 @@ namespace DentistApplication
 			SqlCommand cmd = new SqlCommand("Select Value from Settings where Parameter='BillPrintSrNoSeries'", sqlConnection);
 			// ExecuteScalar returns null when the setting row is absent, so ToString throws here
 			// and addVisit reports the message without saving; the connection is closed either way.
-			string stuser;
+			string billSeries;
 			try
 			{
-				stuser = cmd.ExecuteScalar().ToString();
+				billSeries = cmd.ExecuteScalar().ToString();
 			}
 			finally
 			{
 				sqlConnection.Close();
 			}
-			// The connection is closed again first; SqlDataAdapter.Fill opens and closes a closed
-			// connection itself.
-			SqlCommand check_user_pass = new SqlCommand("Select top 1 BillSeriesSrNo from Visit order by V_Id DESC", sqlConnection);
+			// The connection is closed; SqlDataAdapter.Fill opens and closes a closed connection
+			// itself.
+			SqlCommand max_Bill_no_cmd = new SqlCommand("Select top 1 BillSeriesSrNo from Visit order by V_Id DESC", sqlConnection);
 			SqlDataAdapter sda = new SqlDataAdapter();
-			sda.SelectCommand = check_user_pass;
-			DataTable dbdataset = new DataTable();
-			sda.Fill(dbdataset);
+			sda.SelectCommand = max_Bill_no_cmd;
+			DataTable max_Bill_no = new DataTable();
+			sda.Fill(max_Bill_no);
 			string lastbillseries = "";
-			if (dbdataset.Rows.Count == 0)
+			if (max_Bill_no.Rows.Count == 0)
 			{
 				// With no visits yet, a placeholder "<vid>-0" is used; unless it happens to match
 				// the series, the result restarts at "<series>-1".
@@ -393,23 +382,20 @@ namespace DentistApplication
 			}
 			else
 			{
-				lastbillseries = dbdataset.Rows[0][0].ToString();
+				lastbillseries = max_Bill_no.Rows[0][0].ToString();
 			}
-			string[] array = lastbillseries.Split(new char[]
-			{
-				'-'
-			});
+			string[] words = lastbillseries.Split('-');
 			string result;
 			// StartsWith: a last number "XA-7" belongs to series "XA", not "A".
-			if (lastbillseries.StartsWith(stuser + "-"))
+			if (lastbillseries.StartsWith(billSeries + "-"))
 			{
 				// The sequence is the text after the last '-', as the series may contain '-'.
 				// Example: series "A" and last "A-41" give "A-42".
-				result = stuser + "-" + (Convert.ToInt32(array[array.Length - 1]) + 1);
+				result = billSeries + "-" + (Convert.ToInt32(words[words.Length - 1]) + 1);
 			}
 			else
 			{
-				result = stuser + "-" + 1;
+				result = billSeries + "-" + 1;
 			}
 			return result;
 		}

@@ -150,9 +150,9 @@ namespace DentistApplication
 
         private void btnAboutUS_Click(object sender, EventArgs e)
         {
-            AboutUs ss = new AboutUs();
-            ss.ShowDialog();
-            ss.Dispose();
+            AboutUs dialog = new AboutUs();
+            dialog.ShowDialog();
+            dialog.Dispose();
 
 
         }
@@ -275,24 +275,24 @@ namespace DentistApplication
 
         private void btnStorage_Click(object sender, EventArgs e)
         {
-            Storage ss = new Storage();
-            ss.ShowDialog();
-            ss.Dispose();
+            Storage dialog = new Storage();
+            dialog.ShowDialog();
+            dialog.Dispose();
         }
 
         private void btnDBsettings_Click(object sender, EventArgs e)
         {
-            DbSettings ss = new DbSettings();
-            ss.ShowDialog();
-            ss.Dispose();
+            DbSettings dialog = new DbSettings();
+            dialog.ShowDialog();
+            dialog.Dispose();
         }
 
         private void btnHospital_Click(object sender, EventArgs e)
         {
 
-            GrayEffectForm gg = new GrayEffectForm();
-            gg.Opacity = 0.00;
-            gg.Show();
+            GrayEffectForm overlay = new GrayEffectForm();
+            overlay.Opacity = 0.00;
+            overlay.Show();
             string sfade, sfade1;
 
             int Duration = 10; //A higher value will increase the fade delay
@@ -302,18 +302,18 @@ namespace DentistApplication
             {
                 sfade = "0." + r;
                 sfade1 = sfade.Replace("/", ",");
-                gg.Opacity = System.Convert.ToDouble(sfade1);
+                overlay.Opacity = System.Convert.ToDouble(sfade1);
             }
-            HospitalDetails_add_Edit ss = new HospitalDetails_add_Edit();
-            ss.ShowDialog();
-            ss.Dispose();
+            HospitalDetails_add_Edit dialog = new HospitalDetails_add_Edit();
+            dialog.ShowDialog();
+            dialog.Dispose();
         }
 
         private void btnCredentials_Click(object sender, EventArgs e)
         {
-            GrayEffectForm gg = new GrayEffectForm();
-            gg.Opacity = 0.00;
-            gg.Show();
+            GrayEffectForm overlay = new GrayEffectForm();
+            overlay.Opacity = 0.00;
+            overlay.Show();
             string sfade, sfade1;
 
             int Duration = 10; //A higher value will increase the fade delay
@@ -322,20 +322,20 @@ namespace DentistApplication
             {
                 sfade = "0." + r;
                 sfade1 = sfade.Replace("/", ",");
-                gg.Opacity = System.Convert.ToDouble(sfade1);
+                overlay.Opacity = System.Convert.ToDouble(sfade1);
             }
-            Credentials_Add_Edit ss = new Credentials_Add_Edit();
-            ss.ShowDialog();
-            ss.Dispose();
+            Credentials_Add_Edit dialog = new Credentials_Add_Edit();
+            dialog.ShowDialog();
+            dialog.Dispose();
         }
 
         private void btnFormat_Click(object sender, EventArgs e)
         {
 
 
-            GrayEffectForm gg = new GrayEffectForm();
-            gg.Opacity = 0.00;
-            gg.Show();
+            GrayEffectForm overlay = new GrayEffectForm();
+            overlay.Opacity = 0.00;
+            overlay.Show();
             string sfade, sfade1;
 
             int Duration = 10; //A higher value will increase the fade delay
@@ -344,26 +344,26 @@ namespace DentistApplication
             {
                 sfade = "0." + r;
                 sfade1 = sfade.Replace("/", ",");
-                gg.Opacity = System.Convert.ToDouble(sfade1);
+                overlay.Opacity = System.Convert.ToDouble(sfade1);
             }
 
-            FormatData ss = new FormatData();
-            ss.ShowDialog();
-            ss.Dispose();
+            FormatData dialog = new FormatData();
+            dialog.ShowDialog();
+            dialog.Dispose();
         }
 
         private void btnAppSettings_Click(object sender, EventArgs e)
         {
-            AppSettings ss = new AppSettings();
-            ss.ShowDialog();
-            ss.Dispose();
+            AppSettings dialog = new AppSettings();
+            dialog.ShowDialog();
+            dialog.Dispose();
         }
 
         private void btnDoctors_Click(object sender, EventArgs e)
         {
-            GrayEffectForm gg = new GrayEffectForm();
-            gg.Opacity = 0.00;
-            gg.Show();
+            GrayEffectForm overlay = new GrayEffectForm();
+            overlay.Opacity = 0.00;
+            overlay.Show();
             string sfade, sfade1;
             int Duration = 10; //A higher value will increase the fade delay
             // Same overlay fade-in before opening the doctor editor.
@@ -371,11 +371,11 @@ namespace DentistApplication
             {
                 sfade = "0." + r;
                 sfade1 = sfade.Replace("/", ",");
-                gg.Opacity = System.Convert.ToDouble(sfade1);
+                overlay.Opacity = System.Convert.ToDouble(sfade1);
             }
-            DoctorDetails_Add_Edit ss = new DoctorDetails_Add_Edit();
-            ss.ShowDialog();
-            ss.Dispose();
+            DoctorDetails_Add_Edit dialog = new DoctorDetails_Add_Edit();
+            dialog.ShowDialog();
+            dialog.Dispose();
         }
     }
 }
